@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Ani_BarWinScore : MonoBehaviour
+{
+	public TextMesh TM_BarWinScore;
+	public int TM_Y;
+	public Ani_BarWinScore()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Shows the win amount with a leading plus sign, for example a Win_Score of 50 shows as
+		// "+50".
+		TM_BarWinScore.text = RuntimeServices.op_Addition("+", MaLiData.Win_Score);
+	}
+
+	public virtual void Update()
+	{
+		// The label rises one unit per frame and is destroyed after 71 frames, so its travel and
+		// lifetime depend on frame rate rather than time.
+		float y = (float)(transform.position.y + 1f);
+		Vector3 position = transform.position;
+		float num = position.y = y;
+		Vector3 vector2 = transform.position = position;
+		TM_Y++;
+		bool flag = TM_Y > 70;
+		if (flag)
+		{
+			Destroy(gameObject);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

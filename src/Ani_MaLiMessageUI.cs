@@ -1,0 +1,374 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Ani_MaLiMessageUI : MonoBehaviour
+{
+	public TextMesh TM_Text;
+	public TextMesh TM_Text_Left;
+	public TextMesh TM_TextGO;
+	public TextMesh TM_TextNO;
+	public TextMesh TM_TextOK;
+	public GameObject obj_GO;
+	public GameObject obj_NO;
+	public GameObject obj_OK;
+	public GameObject obj_Close;
+	public Font font;
+	public string Go_Type;
+	[NonSerialized]
+	private bool obj_GO_sw;
+	[NonSerialized]
+	private bool obj_OK_sw;
+	[NonSerialized]
+	private bool obj_NO_sw;
+	[NonSerialized]
+	private string _name;
+	[NonSerialized]
+	private GameObject Tip;
+	[NonSerialized]
+	private Ani_MaLiMessageUI Js_Tip;
+	[NonSerialized]
+	private string hitGameObjectName;
+	public Ani_MaLiMessageUI()
+	{
+		Go_Type = string.Empty;
+		_name = string.Empty;
+		hitGameObjectName = string.Empty;
+	}
+
+	/// <summary>
+	/// Each box increments NowIsMessageTip and CloseBox decrements it, so every box must close
+	/// through CloseBox to keep the count right.
+	/// </summary>
+	public virtual void Start()
+	{
+		// Starting a box clears any pending close-all request, so a request raised earlier does
+		// not close this new box.
+		MaLiData.NeedColseTipBox = false;
+		MaLiData.NowIsMessageTip++;
+		// In language mode 0 the custom font and its material are applied. The left-aligned text
+		// and the OK label keep their defaults.
+		bool flag = MaLiData.LanguageMode == 0;
+		if (flag)
+		{
+			TM_Text.font = font;
+			TM_Text.GetComponent<Renderer>().sharedMaterial = font.material;
+			TM_TextGO.font = font;
+			TM_TextGO.GetComponent<Renderer>().sharedMaterial = font.material;
+			TM_TextNO.font = font;
+			TM_TextNO.GetComponent<Renderer>().sharedMaterial = font.material;
+		}
+	}
+
+	public virtual void SetTM_TextColor(Color cc)
+	{
+		TM_Text.color = cc;
+	}
+
+	/// <summary>
+	/// The parameter order differs from SetText (NO, GO, type, OK), and button names get no suffix
+	/// here, so the Up and Down checks match only when _name is empty.
+	/// </summary>
+	public virtual void SetText_Left(string ShowTxt, string Btn_NO, string Btn_GO, string go_Type, string Btn_OK)
+	{
+		TM_Text.text = string.Empty;
+		TM_Text_Left.text = ShowTxt;
+		TM_TextGO.text = string.Empty;
+		TM_TextNO.text = string.Empty;
+		TM_TextOK.text = string.Empty;
+		// An empty label hides its button entirely, so a box with all three labels empty can be
+		// closed only through the close button.
+		bool flag = Btn_GO != string.Empty;
+		if (flag)
+		{
+			TM_TextGO.text = Btn_GO;
+		}
+		else
+		{
+			obj_GO.SetActive(false);
+		}
+		bool flag2 = Btn_NO != string.Empty;
+		if (flag2)
+		{
+			TM_TextNO.text = Btn_NO;
+		}
+		else
+		{
+			obj_NO.SetActive(false);
+		}
+		bool flag3 = Btn_OK != string.Empty;
+		if (flag3)
+		{
+			TM_TextOK.text = Btn_OK;
+		}
+		else
+		{
+			obj_OK.SetActive(false);
+		}
+		Go_Type = go_Type;
+	}
+
+	public virtual void SetTextEx(string ShowTxt, string Btn_NO, string Btn_GO, string Btn_OK, string go_Type, string _nn)
+	{
+		TM_Text.text = ShowTxt;
+		TM_Text_Left.text = string.Empty;
+		_name = _nn;
+		// The suffix is appended to each button's object name so that stacked boxes react only to
+		// their own buttons. The checks compare against the base names plus _name, which requires
+		// the prefab buttons to carry exactly those base names.
+		obj_Close.name = RuntimeServices.op_Addition(obj_Close.name, _nn);
+		bool flag = Btn_GO != string.Empty;
+		if (flag)
+		{
+			TM_TextGO.text = Btn_GO;
+			obj_GO.name = RuntimeServices.op_Addition(obj_GO.name, _nn);
+		}
+		else
+		{
+			obj_GO.SetActive(false);
+		}
+		bool flag2 = Btn_NO != string.Empty;
+		if (flag2)
+		{
+			TM_TextNO.text = Btn_NO;
+			obj_NO.name = RuntimeServices.op_Addition(obj_NO.name, _nn);
+		}
+		else
+		{
+			obj_NO.SetActive(false);
+		}
+		bool flag3 = Btn_OK != string.Empty;
+		if (flag3)
+		{
+			TM_TextOK.text = Btn_OK;
+			obj_OK.name = RuntimeServices.op_Addition(obj_OK.name, _nn);
+		}
+		else
+		{
+			obj_OK.SetActive(false);
+		}
+		Go_Type = go_Type;
+	}
+
+	public virtual void SetText(string ShowTxt, string Btn_NO, string Btn_GO, string Btn_OK, string go_Type)
+	{
+		TM_Text.text = ShowTxt;
+		TM_Text_Left.text = string.Empty;
+		bool flag = Btn_GO != string.Empty;
+		if (flag)
+		{
+			TM_TextGO.text = Btn_GO;
+		}
+		else
+		{
+			obj_GO.SetActive(false);
+		}
+		bool flag2 = Btn_NO != string.Empty;
+		if (flag2)
+		{
+			TM_TextNO.text = Btn_NO;
+		}
+		else
+		{
+			obj_NO.SetActive(false);
+		}
+		bool flag3 = Btn_OK != string.Empty;
+		if (flag3)
+		{
+			TM_TextOK.text = Btn_OK;
+		}
+		else
+		{
+			obj_OK.SetActive(false);
+		}
+		Go_Type = go_Type;
+	}
+
+	public virtual void CloseBox()
+	{
+		MaLiData.NowIsMessageTip--;
+		Destroy(GetComponent<Renderer>().material);
+		Destroy(gameObject);
+	}
+
+	public virtual void OnApplicationPause(bool pauseStatus)
+	{
+	}
+
+	public new virtual Camera FindCamera()
+	{
+		bool flag = GetComponent<Camera>() == null;
+		Camera result;
+		if (flag)
+		{
+			result = Camera.main;
+		}
+		else
+		{
+			result = GetComponent<Camera>();
+		}
+		return result;
+	}
+
+	public virtual void ChkButtonDown()
+	{
+		bool flag = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name);
+		if (flag)
+		{
+			obj_OK.GetComponent<Renderer>().material.color = Color.yellow;
+			obj_OK_sw = true;
+		}
+		bool flag2 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name);
+		if (flag2)
+		{
+			obj_NO.GetComponent<Renderer>().material.color = Color.yellow;
+			obj_NO_sw = true;
+		}
+		bool flag3 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name);
+		if (flag3)
+		{
+			obj_GO.GetComponent<Renderer>().material.color = Color.yellow;
+			obj_GO_sw = true;
+		}
+	}
+
+	public virtual void ChkButton()
+	{
+		bool flag = obj_OK_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_OK", _name);
+		if (flag)
+		{
+			obj_OK.GetComponent<Renderer>().material.color = Color.white;
+			obj_OK_sw = false;
+		}
+		bool flag2 = obj_NO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_NO", _name);
+		if (flag2)
+		{
+			obj_NO.GetComponent<Renderer>().material.color = Color.white;
+			obj_NO_sw = false;
+		}
+		bool flag3 = obj_GO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_GO", _name);
+		if (flag3)
+		{
+			obj_GO.GetComponent<Renderer>().material.color = Color.white;
+			obj_GO_sw = false;
+		}
+	}
+
+	public virtual void ChkButtonUp()
+	{
+		bool flag = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name);
+		if (flag)
+		{
+			// Go_Type decides what the OK button does. Any type other than "Nothing" or "CloseApp"
+			// leaves the box open.
+			switch (Go_Type)
+			{
+			case "Nothing":
+				CloseBox();
+				break;
+			case "CloseApp":
+				Application.Quit();
+				break;
+			}
+		}
+		bool flag2 = hitGameObjectName == RuntimeServices.op_Addition("AllMessageCloseBTN", _name);
+		if (flag2)
+		{
+			CloseBox();
+		}
+		bool flag3 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name);
+		if (flag3)
+		{
+			switch (Go_Type)
+			{
+			case "HoldMaLiMa":
+				MaLiData.EXITMaLi_sw = 4;
+				break;
+			}
+			CloseBox();
+		}
+		bool flag4 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name);
+		if (flag4)
+		{
+			switch (Go_Type)
+			{
+			case "AdsPoint":
+				// When no rewarded ad is ready, the ad flow is marked finished right away, so the
+				// reward path continues without an ad.
+				bool flag5 = GsMain.MyUnityADS.IsReady();
+				if (flag5)
+				{
+					GsMain.MyUnityADS.ShowRewardedAd();
+				}
+				else
+				{
+					UnityAdsInfo.Ads_Flow = "ShowAds_OK";
+				}
+				break;
+			case "buyPoint":
+				Instantiate(Resources.Load("Prefabs/BuyQcoinBG"));
+				break;
+			// EXITMaLi_sw values: 1 for exiting, 3 for confirming a hold, and 4 for declining one.
+			// Other scripts act on them after the box closes.
+			case "EXITMaLi":
+				MaLiData.EXITMaLi_sw = 1;
+				break;
+			case "HoldMaLiMa":
+				MaLiData.EXITMaLi_sw = 3;
+				break;
+			}
+			CloseBox();
+		}
+	}
+
+	public virtual void Update()
+	{
+		// A close-all request closes this box, but input is still processed for the rest of this
+		// frame.
+		bool needColseTipBox = MaLiData.NeedColseTipBox;
+		if (needColseTipBox)
+		{
+			CloseBox();
+		}
+		Camera camera = FindCamera();
+		RaycastHit raycastHit = default(RaycastHit);
+		bool mouseButton = Input.GetMouseButton(0);
+		if (mouseButton)
+		{
+			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
+			if (flag)
+			{
+				hitGameObjectName = raycastHit.collider.gameObject.name;
+				ChkButton();
+			}
+		}
+		// Release is handled before press in this method, so a press and release in the same frame
+		// produce no action.
+		bool mouseButtonUp = Input.GetMouseButtonUp(0);
+		if (mouseButtonUp)
+		{
+			bool flag2 = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
+			if (flag2)
+			{
+				hitGameObjectName = raycastHit.collider.gameObject.name;
+				ChkButtonUp();
+			}
+		}
+		bool mouseButtonDown = Input.GetMouseButtonDown(0);
+		if (mouseButtonDown)
+		{
+			bool flag3 = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
+			if (flag3)
+			{
+				hitGameObjectName = raycastHit.collider.gameObject.name;
+				ChkButtonDown();
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Ani_MaLiNewUI : MonoBehaviour
+{
+	public TextMesh TM_Note1;
+	[NonSerialized]
+	private float NowTimer;
+	public Ani_MaLiNewUI()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// The banner starts at y 720 and moves down 5 units per frame. It stops only if y lands
+		// exactly on 565 (720 - 31 × 5), so a different start or step would never stop.
+		int num = 720;
+		Vector3 position = transform.position;
+		float num2 = position.y = (float)num;
+		Vector3 vector2 = transform.position = position;
+		// PrixNews_List_sw stays 1 while a news item is showing and returns to 0 when it closes.
+		// The item is taken from the list as the banner opens.
+		MaLiData.PrixNews_List_sw = 1;
+		object note = MaLiData.PrixNews_List.pop();
+		if (!(note is string))
+		{
+			note = RuntimeServices.Coerce(note, typeof(string));
+		}
+		TM_Note1.text = (string)note;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = transform.position.y != 565f;
+		float y;
+		Vector3 position;
+		if (flag)
+		{
+			y = (float)(transform.position.y - 5f);
+			position = transform.position;
+			float num = position.y = y;
+			Vector3 vector2 = transform.position = position;
+			// The hold timer restarts on every moving frame, so the 4 s hold counts from the
+			// moment the banner arrives.
+			DelayTime_Zero();
+		}
+		else
+		{
+			bool flag2 = DelayTime_Chk(4f);
+			if (flag2)
+			{
+				MaLiData.PrixNews_List_sw = 0;
+				CloseUI();
+			}
+		}
+	}
+
+	public new virtual bool DelayTime_Chk(float _time)
+	{
+		return Time.time <= NowTimer + _time ? false : true;
+	}
+
+	public new virtual void DelayTime_Zero()
+	{
+		NowTimer = Time.time;
+	}
+
+	public virtual void CloseUI()
+	{
+		Destroy(GetComponent<Renderer>().material);
+		Destroy(gameObject);
+	}
+
+	public virtual void OnApplicationPause(bool pauseStatus)
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,114 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class GsMain : MonoBehaviour
+{
+	[NonSerialized]
+	public static UnityADS MyUnityADS;
+	[NonSerialized]
+	public static string hitGameObjectName;
+	[NonSerialized]
+	public static int UnloadResourcesSW;
+	public GsMain()
+	{
+	}
+
+	public virtual void Start()
+	{
+		bool flag = true;
+		Input.multiTouchEnabled = false;
+		Screen.sleepTimeout = -1;
+		Screen.SetResolution(960, 640, true);
+		// Language comes from the stored "GameLanguage" key: "0" selects mode 0 and any other
+		// stored value selects mode 1.
+		bool flag2 = PlayerPrefs.HasKey("GameLanguage") == flag;
+		if (flag2)
+		{
+			string @string = PlayerPrefs.GetString("GameLanguage");
+			string text = "0";
+			bool flag3 = @string == text;
+			if (flag3)
+			{
+				MaLiData.LanguageMode = 0;
+			}
+			else
+			{
+				MaLiData.LanguageMode = 1;
+			}
+		}
+		else
+		{
+			// With no saved language this is treated as a first run, so the game menu prefab is
+			// spawned on top of the default mode 0.
+			MaLiData.LanguageMode = 0;
+			Instantiate(Resources.Load("MaLi/Prefabs/GameMenu"));
+		}
+		// Other scripts reach the ad component through this static field, so it stays null until
+		// this Start has run.
+		MyUnityADS = gameObject.AddComponent<UnityADS>();
+	}
+
+	public virtual void Update()
+	{
+		Camera camera = null;
+		RaycastHit raycastHit = default(RaycastHit);
+		// Any hit while held, pressed or released overwrites the shared static name, and the name
+		// is never cleared, so readers see the last object touched.
+		bool mouseButton = Input.GetMouseButton(0);
+		if (mouseButton)
+		{
+			camera = FindCamera();
+			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
+			if (flag)
+			{
+				hitGameObjectName = raycastHit.collider.gameObject.name;
+			}
+		}
+		bool mouseButtonDown = Input.GetMouseButtonDown(0);
+		if (mouseButtonDown)
+		{
+			camera = FindCamera();
+			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
+			if (flag)
+			{
+				hitGameObjectName = raycastHit.collider.gameObject.name;
+				Debug.Log(RuntimeServices.op_Addition("GsMain.hitGameObjectName:", hitGameObjectName));
+			}
+		}
+		bool mouseButtonUp = Input.GetMouseButtonUp(0);
+		if (mouseButtonUp)
+		{
+			camera = FindCamera();
+			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
+			if (flag)
+			{
+				hitGameObjectName = raycastHit.collider.gameObject.name;
+			}
+		}
+	}
+
+	public new virtual Camera FindCamera()
+	{
+		// A camera on this object wins; otherwise Camera.main is used, which is null when no
+		// camera is tagged MainCamera, and the raycast calls would then throw.
+		bool flag = GetComponent<Camera>() == null;
+		Camera result;
+		if (flag)
+		{
+			result = Camera.main;
+		}
+		else
+		{
+			result = GetComponent<Camera>();
+		}
+		return result;
+	}
+
+	public virtual void Main()
+	{
+	}
+
+}

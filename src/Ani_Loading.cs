@@ -42,9 +42,12 @@ public class Ani_Loading : MonoBehaviour
 		bool flag2 = AdmobInfo.IsAdInterstitial == "Yes" || showcnt > 15;
 		if (flag2)
 		{
-			// The game loads whether or not the ad arrived, and the interstitial is shown only
-			// when it is ready.
-			MaLiData.LoadGame();
+			// The game loads whether or not the ad arrived, unless the language menu has loaded
+			// it already, and the interstitial is shown only when it is ready.
+			if (MaLiData.MaLiMa_Obj == null)
+			{
+				MaLiData.LoadGame();
+			}
 			bool flag3 = AdmobInfo.IsAdInterstitial == "Yes";
 			if (flag3)
 			{

@@ -43,9 +43,11 @@ public class GameMenuUI : MonoBehaviour
 		}
 		if (this.hitGameObjectName == "BTN_Ok")
 		{
-			// The chosen language is stored before LoadGame, because LoadGame picks the Chinese or
-			// English prefab from it.
+			// The chosen language is stored, and saved for the next start, before LoadGame, because
+			// LoadGame picks the Chinese or English prefab from it.
 			MaLiData.LanguageMode = this.L_Mode;
+			PlayerPrefs.SetString("GameLanguage", this.L_Mode.ToString());
+			PlayerPrefs.Save();
 			// The existing machine object is removed so that LoadGame does not leave two play UIs.
 			if (MaLiData.MaLiMa_Obj != null)
 			{

@@ -287,19 +287,20 @@ public class MaLiData : MonoBehaviour
 					}
 					// The jackpot share is scaled by bet / CO_BetMax. With a bet of 720 and the
 					// max of 720, the whole pool is added. The multiplication comes before the
-					// division so small bets do not truncate to zero.
+					// division so small bets do not truncate to zero, and is done in long so that
+					// large pools at high bets do not overflow.
 					MaLiData.Win_Score = bet * MaLiData.Bar_WinRate[MaLiData.Win_Type];
 					if (MaLiData.Win_Type == 6)
 					{
-						MaLiData.Win_Score += MaLiData.GameJP_Start * bet / MaLiData.MaLiSData.CO_BetMax;
+						MaLiData.Win_Score += (int)((long)MaLiData.GameJP_Start * bet / MaLiData.MaLiSData.CO_BetMax);
 					}
 					if (MaLiData.Win_Type == 7)
 					{
-						MaLiData.Win_Score += MaLiData.GameJP_777 * bet / MaLiData.MaLiSData.CO_BetMax;
+						MaLiData.Win_Score += (int)((long)MaLiData.GameJP_777 * bet / MaLiData.MaLiSData.CO_BetMax);
 					}
 					if (MaLiData.Win_Type == 8)
 					{
-						MaLiData.Win_Score += MaLiData.GameJP * bet / MaLiData.MaLiSData.CO_BetMax;
+						MaLiData.Win_Score += (int)((long)MaLiData.GameJP * bet / MaLiData.MaLiSData.CO_BetMax);
 					}
 					UnityEngine.Debug.Log(string.Concat(new object[]
 					{

@@ -36,13 +36,10 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int sleepTimeout { get; set; }
-		public static int width { get; private set; }
-		public static int height { get; private set; }
 
+		// Nothing is drawn here, so there is no resolution to set.
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
-			Screen.width = width;
-			Screen.height = height;
 		}
 	}
 

@@ -459,6 +459,8 @@ public class MaLiData : MonoBehaviour
 		{
 			MaLiData.AllWinScore = 0;
 		}
+		PlayerPrefs.SetInt("MyMaLiMa_Credit", MaLiData.MyMaLiMa.Credit + MaLiData.AllWinScore);
+		PlayerPrefs.Save();
 		MaLiData.Proc_Compare(win_Score);
 		MaLiData.MyCompare_sw = 1;
 	}
@@ -556,6 +558,8 @@ public class MaLiData : MonoBehaviour
 						}
 						else
 						{
+							// The top ten rolls pick the big lamps: 1 in 100 the big 7, 2 the big 6, 3 the big 5.
+							num4 -= 90;
 							if (num4 < 1)
 							{
 								result = MaLiData.get_LightNum(7, 7);

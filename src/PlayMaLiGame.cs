@@ -556,9 +556,6 @@ public class PlayMaLiGame : MonoBehaviour
 				break;
 
 			case "PA_Compare_OK": //燈顯示結果
-				//寫入玩家遊戲分數
-				PlayerPrefs.SetInt("MyMaLiMa_Credit" , MaLiData.MyMaLiMa.Credit + MaLiData.AllWinScore);
-				PlayerPrefs.Save();
 				if (MaLiData.AllWinScore>0)
 				{
 					Sound_Bet.clip = Resources.Load("MaLi/Audio/HaveWin1", typeof(AudioClip)) as AudioClip;

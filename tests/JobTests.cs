@@ -118,13 +118,13 @@ public class JobTests
 		PlayMaLiGame game = Game.BarWin();
 		int win = MaLiData.AllWinScore;
 		Program.Tap("BTN_Big");
+		Assert.Equal(MaLiData.MyMaLiMa.Credit + MaLiData.AllWinScore, Game.SavedCredit());
 		Assert.True(Game.Until(() => game.PlayFlow_A == "PA_Compare_OK1" || game.PlayFlow_A == "PA_Play", 10f));
 		bool won = MaLiData.AllWinScore == 2 * win;
 		Assert.True(won || MaLiData.AllWinScore == 0);
 		Assert.Equal(won, GameObject.Find("Light_Big") != null);
 		Assert.Equal(!won, GameObject.Find("Light_Small") != null);
 		Assert.Equal(MaLiData.AllWinScore.ToString(), Game.Text("TM_WinScore"));
-		Assert.Equal(MaLiData.MyMaLiMa.Credit + MaLiData.AllWinScore, Game.SavedCredit());
 	}
 
 	[Fact]

@@ -65,6 +65,21 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void BigSevenSixAndFiveLampsComeUpAtTheirRates()
+	{
+		// Lamps 12, 16 and 4: 2% from the any-lamp draw, 6% from the top ten rolls.
+		int[] big = { MaLiData.get_LightNum(7, 7), MaLiData.get_LightNum(6, 6), MaLiData.get_LightNum(5, 5) };
+		int hits = 0;
+		for (int i = 0; i < 2000; i++)
+		{
+			MaLiData.TrainLight_Cnt = 100;
+			if (big.Contains(MaLiData.Get_OpenData()))
+				hits++;
+		}
+		Assert.InRange(hits, 100, 220);
+	}
+
+	[Fact]
 	public void BarSlotForcesAWinAfterMoreThanAHundredLosses()
 	{
 		MaLiData.NoWinBar_Time = 101;

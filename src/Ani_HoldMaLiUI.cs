@@ -276,7 +276,7 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 		Resources.UnloadUnusedAssets();
 	}
 
-	public new virtual Camera FindCamera()
+	public virtual Camera FindCamera()
 	{
 		bool flag = GetComponent<Camera>() == null;
 		Camera result;

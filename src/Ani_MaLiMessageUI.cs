@@ -197,7 +197,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 	{
 	}
 
-	public new virtual Camera FindCamera()
+	public virtual Camera FindCamera()
 	{
 		bool flag = GetComponent<Camera>() == null;
 		Camera result;

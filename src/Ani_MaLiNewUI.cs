@@ -58,12 +58,12 @@ public class Ani_MaLiNewUI : MonoBehaviour
 		}
 	}
 
-	public new virtual bool DelayTime_Chk(float _time)
+	public virtual bool DelayTime_Chk(float _time)
 	{
 		return Time.time <= NowTimer + _time ? false : true;
 	}
 
-	public new virtual void DelayTime_Zero()
+	public virtual void DelayTime_Zero()
 	{
 		NowTimer = Time.time;
 	}

@@ -90,7 +90,7 @@ public class GsMain : MonoBehaviour
 		}
 	}
 
-	public new virtual Camera FindCamera()
+	public virtual Camera FindCamera()
 	{
 		// A camera on this object wins; otherwise Camera.main is used, which is null when no
 		// camera is tagged MainCamera, and the raycast calls would then throw.

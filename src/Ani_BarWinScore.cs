@@ -28,8 +28,7 @@ public class Ani_BarWinScore : MonoBehaviour
 		float num = position.y = y;
 		Vector3 vector2 = transform.position = position;
 		TM_Y++;
-		bool flag = TM_Y > 70;
-		if (flag)
+		if (TM_Y > 70)
 		{
 			Destroy(gameObject);
 		}

@@ -37,8 +37,7 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 	{
 		// The lowest allowed step depends on BuyCoin: step 2 (one hour) when BuyCoin is 0,
 		// otherwise step 1 (30 minutes). ChkButtonUp enforces the same floors.
-		bool buyCoin = MaLiData.MaLiMbr.BuyCoin == 0;
-		if (buyCoin)
+		if (MaLiData.MaLiMbr.BuyCoin == 0)
 		{
 			MaLiData.HoldTime = 2;
 		}
@@ -107,34 +106,28 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 	/// </summary>
 	public virtual void ChkMouseButton()
 	{
-		bool mouseButton = Input.GetMouseButton(0);
-		if (mouseButton)
+		if (Input.GetMouseButton(0))
 		{
 			mainCamera = FindCamera();
-			bool flag = Physics.Raycast(mainCamera.ScreenPointToRay(Input.mousePosition), out hit, 1000f);
-			if (flag)
+			if (Physics.Raycast(mainCamera.ScreenPointToRay(Input.mousePosition), out hit, 1000f))
 			{
 				hitGameObjectName = hit.collider.gameObject.name;
 				ChkButton();
 			}
 		}
-		bool mouseButtonDown = Input.GetMouseButtonDown(0);
-		if (mouseButtonDown)
+		if (Input.GetMouseButtonDown(0))
 		{
 			mainCamera = FindCamera();
-			bool flag2 = Physics.Raycast(mainCamera.ScreenPointToRay(Input.mousePosition), out hit, 1000f);
-			if (flag2)
+			if (Physics.Raycast(mainCamera.ScreenPointToRay(Input.mousePosition), out hit, 1000f))
 			{
 				hitGameObjectName = hit.collider.gameObject.name;
 				ChkButtonDown();
 			}
 		}
-		bool mouseButtonUp = Input.GetMouseButtonUp(0);
-		if (mouseButtonUp)
+		if (Input.GetMouseButtonUp(0))
 		{
 			mainCamera = FindCamera();
-			bool flag3 = Physics.Raycast(mainCamera.ScreenPointToRay(Input.mousePosition), out hit, 1000f);
-			if (flag3)
+			if (Physics.Raycast(mainCamera.ScreenPointToRay(Input.mousePosition), out hit, 1000f))
 			{
 				hitGameObjectName = hit.collider.gameObject.name;
 				ChkButtonUp();
@@ -150,26 +143,22 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 	/// </summary>
 	public virtual void ChkButton()
 	{
-		bool flag = hitGameObjectName != "HoldMa_BTN01" && IsHoldMa_BTN01;
-		if (flag)
+		if (hitGameObjectName != "HoldMa_BTN01" && IsHoldMa_BTN01)
 		{
 			IsHoldMa_BTN01 = false;
 			HoldMa_BTN01.GetComponent<Renderer>().enabled = false;
 		}
-		bool flag2 = hitGameObjectName != "HoldMa_BTN02" && IsHoldMa_BTN02;
-		if (flag2)
+		if (hitGameObjectName != "HoldMa_BTN02" && IsHoldMa_BTN02)
 		{
 			IsHoldMa_BTN02 = false;
 			HoldMa_BTN02.GetComponent<Renderer>().enabled = false;
 		}
-		bool flag3 = hitGameObjectName != "BTN_HoldNO" && IsBTN_HoldNO;
-		if (flag3)
+		if (hitGameObjectName != "BTN_HoldNO" && IsBTN_HoldNO)
 		{
 			IsBTN_HoldNO = false;
 			BTN_HoldNO.GetComponent<Renderer>().material.mainTexture = Tx_BTNNO[0];
 		}
-		bool flag4 = hitGameObjectName != "BTN_HoldOK" && IsBTN_HoldOK;
-		if (flag4)
+		if (hitGameObjectName != "BTN_HoldOK" && IsBTN_HoldOK)
 		{
 			IsBTN_HoldOK = false;
 			BTN_HoldOK.GetComponent<Renderer>().material.mainTexture = Tx_BTNOK[0];
@@ -182,26 +171,22 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 	/// </summary>
 	public virtual void ChkButtonDown()
 	{
-		bool flag = hitGameObjectName == "HoldMa_BTN01" && !IsHoldMa_BTN01;
-		if (flag)
+		if (hitGameObjectName == "HoldMa_BTN01" && !IsHoldMa_BTN01)
 		{
 			IsHoldMa_BTN01 = true;
 			HoldMa_BTN01.GetComponent<Renderer>().enabled = true;
 		}
-		bool flag2 = hitGameObjectName == "HoldMa_BTN02" && !IsHoldMa_BTN02;
-		if (flag2)
+		if (hitGameObjectName == "HoldMa_BTN02" && !IsHoldMa_BTN02)
 		{
 			IsHoldMa_BTN02 = true;
 			HoldMa_BTN02.GetComponent<Renderer>().enabled = true;
 		}
-		bool flag3 = hitGameObjectName == "BTN_HoldNO" && !IsBTN_HoldNO;
-		if (flag3)
+		if (hitGameObjectName == "BTN_HoldNO" && !IsBTN_HoldNO)
 		{
 			IsBTN_HoldNO = true;
 			BTN_HoldNO.GetComponent<Renderer>().material.mainTexture = Tx_BTNNO[1];
 		}
-		bool flag4 = hitGameObjectName == "BTN_HoldOK" && !IsBTN_HoldOK;
-		if (flag4)
+		if (hitGameObjectName == "BTN_HoldOK" && !IsBTN_HoldOK)
 		{
 			IsBTN_HoldOK = true;
 			BTN_HoldOK.GetComponent<Renderer>().material.mainTexture = Tx_BTNOK[1];
@@ -211,44 +196,37 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 	public virtual void ChkButtonUp()
 	{
 		// An action fires only when the release lands on the same button that received the press.
-		bool flag = hitGameObjectName == "HoldMa_BTN01" && IsHoldMa_BTN01;
-		if (flag)
+		if (hitGameObjectName == "HoldMa_BTN01" && IsHoldMa_BTN01)
 		{
 			IsHoldMa_BTN01 = false;
 			HoldMa_BTN01.GetComponent<Renderer>().enabled = false;
-			bool buyCoin = MaLiData.MaLiMbr.BuyCoin == 0;
-			if (buyCoin)
+			if (MaLiData.MaLiMbr.BuyCoin == 0)
 			{
 				// The decrement stops at the BuyCoin floor set in Start, and the increment at 9,
 				// so HoldTime stays within the labelled steps.
-				bool flag2 = MaLiData.HoldTime > 2;
-				if (flag2)
+				if (MaLiData.HoldTime > 2)
 				{
 					MaLiData.HoldTime--;
 				}
 			}
 			else
 			{
-				bool flag3 = MaLiData.HoldTime > 1;
-				if (flag3)
+				if (MaLiData.HoldTime > 1)
 				{
 					MaLiData.HoldTime--;
 				}
 			}
 		}
-		bool flag4 = hitGameObjectName == "HoldMa_BTN02" && IsHoldMa_BTN02;
-		if (flag4)
+		if (hitGameObjectName == "HoldMa_BTN02" && IsHoldMa_BTN02)
 		{
 			IsHoldMa_BTN02 = false;
 			HoldMa_BTN02.GetComponent<Renderer>().enabled = false;
-			bool flag5 = MaLiData.HoldTime < 9;
-			if (flag5)
+			if (MaLiData.HoldTime < 9)
 			{
 				MaLiData.HoldTime++;
 			}
 		}
-		bool flag6 = hitGameObjectName == "BTN_HoldNO" && IsBTN_HoldNO;
-		if (flag6)
+		if (hitGameObjectName == "BTN_HoldNO" && IsBTN_HoldNO)
 		{
 			IsBTN_HoldNO = false;
 			BTN_HoldNO.GetComponent<Renderer>().material.mainTexture = Tx_BTNNO[0];
@@ -257,8 +235,7 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 			MaLiData.EXITMaLi_sw = 4;
 			CloseUI();
 		}
-		bool flag7 = hitGameObjectName == "BTN_HoldOK" && IsBTN_HoldOK;
-		if (flag7)
+		if (hitGameObjectName == "BTN_HoldOK" && IsBTN_HoldOK)
 		{
 			IsBTN_HoldOK = false;
 			BTN_HoldOK.GetComponent<Renderer>().material.mainTexture = Tx_BTNOK[0];
@@ -278,9 +255,8 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 
 	public virtual Camera FindCamera()
 	{
-		bool flag = GetComponent<Camera>() == null;
 		Camera result;
-		if (flag)
+		if (GetComponent<Camera>() == null)
 		{
 			result = Camera.main;
 		}

@@ -31,16 +31,14 @@ public class Ani_Loading : MonoBehaviour
 	{
 		// The text blinks every 0.3 s, and each toggle adds to showcnt, so the screen gives up on
 		// the ad after about 16 toggles (roughly 4.8 s) if none is ready.
-		bool flag = DelayTime_Chk(0.3f);
-		if (flag)
+		if (DelayTime_Chk(0.3f))
 		{
 			Isshow = !Isshow;
 			TM_Loading.GetComponent<Renderer>().enabled = Isshow;
 			DelayTime_Zero();
 			showcnt++;
 		}
-		bool flag2 = AdmobInfo.IsAdInterstitial == "Yes" || showcnt > 15;
-		if (flag2)
+		if (AdmobInfo.IsAdInterstitial == "Yes" || showcnt > 15)
 		{
 			// The game loads whether or not the ad arrived, unless the language menu has loaded
 			// it already, and the interstitial is shown only when it is ready.
@@ -48,20 +46,17 @@ public class Ani_Loading : MonoBehaviour
 			{
 				MaLiData.LoadGame();
 			}
-			bool flag3 = AdmobInfo.IsAdInterstitial == "Yes";
-			if (flag3)
+			if (AdmobInfo.IsAdInterstitial == "Yes")
 			{
 				AdmobAd.Instance().ShowInterstitialAd();
 			}
 			// The privacy notice appears only until the "MaLi_PrivacyOK" key exists, in Chinese
 			// for any Chinese system language and in English otherwise. The banner is hidden while
 			// the notice is up.
-			bool flag4 = !PlayerPrefs.HasKey("MaLi_PrivacyOK");
-			if (flag4)
+			if (!PlayerPrefs.HasKey("MaLi_PrivacyOK"))
 			{
 				SystemLanguage systemLanguage = Application.systemLanguage;
-				bool flag5 = systemLanguage == SystemLanguage.Chinese || systemLanguage == SystemLanguage.ChineseTraditional || systemLanguage == SystemLanguage.ChineseSimplified;
-				if (flag5)
+				if (systemLanguage == SystemLanguage.Chinese || systemLanguage == SystemLanguage.ChineseTraditional || systemLanguage == SystemLanguage.ChineseSimplified)
 				{
 					Instantiate(Resources.Load("PrivacyUI/PrivacyUI"));
 				}

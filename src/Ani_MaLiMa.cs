@@ -26,8 +26,7 @@ public class Ani_MaLiMa : MonoBehaviour
 	/// </summary>
 	public virtual void SetMaData(int num)
 	{
-		bool flag = num <= UnityScript.Lang.Extensions.get_length(MaLiData.MaLiMa);
-		if (flag)
+		if (num <= UnityScript.Lang.Extensions.get_length(MaLiData.MaLiMa))
 		{
 			Ma = MaLiData.MaLiMa[num - 1];
 			MaNum = Ma.CM_No;
@@ -36,18 +35,15 @@ public class Ani_MaLiMa : MonoBehaviour
 			gameObject.SetActive(true);
 			// CM_Type 1, 2 and 3 map to textures 0, 1 and 2. Any other type keeps whatever texture
 			// the tile already had.
-			bool flag2 = Ma.CM_Type == 1;
-			if (flag2)
+			if (Ma.CM_Type == 1)
 			{
 				gameObject.GetComponent<Renderer>().material.mainTexture = MaTexture[0];
 			}
-			bool flag3 = Ma.CM_Type == 2;
-			if (flag3)
+			if (Ma.CM_Type == 2)
 			{
 				gameObject.GetComponent<Renderer>().material.mainTexture = MaTexture[1];
 			}
-			bool flag4 = Ma.CM_Type == 3;
-			if (flag4)
+			if (Ma.CM_Type == 3)
 			{
 				gameObject.GetComponent<Renderer>().material.mainTexture = MaTexture[2];
 			}

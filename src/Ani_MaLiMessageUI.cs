@@ -50,8 +50,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		MaLiData.NowIsMessageTip++;
 		// In language mode 0 the custom font and its material are applied. The left-aligned text
 		// and the OK label keep their defaults.
-		bool flag = MaLiData.LanguageMode == 0;
-		if (flag)
+		if (MaLiData.LanguageMode == 0)
 		{
 			TM_Text.font = font;
 			TM_Text.GetComponent<Renderer>().sharedMaterial = font.material;
@@ -80,8 +79,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		TM_TextOK.text = string.Empty;
 		// An empty label hides its button entirely, so a box with all three labels empty can be
 		// closed only through the close button.
-		bool flag = Btn_GO != string.Empty;
-		if (flag)
+		if (Btn_GO != string.Empty)
 		{
 			TM_TextGO.text = Btn_GO;
 		}
@@ -89,8 +87,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		{
 			obj_GO.SetActive(false);
 		}
-		bool flag2 = Btn_NO != string.Empty;
-		if (flag2)
+		if (Btn_NO != string.Empty)
 		{
 			TM_TextNO.text = Btn_NO;
 		}
@@ -98,8 +95,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		{
 			obj_NO.SetActive(false);
 		}
-		bool flag3 = Btn_OK != string.Empty;
-		if (flag3)
+		if (Btn_OK != string.Empty)
 		{
 			TM_TextOK.text = Btn_OK;
 		}
@@ -119,8 +115,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		// their own buttons. The checks compare against the base names plus _name, which requires
 		// the prefab buttons to carry exactly those base names.
 		obj_Close.name = RuntimeServices.op_Addition(obj_Close.name, _nn);
-		bool flag = Btn_GO != string.Empty;
-		if (flag)
+		if (Btn_GO != string.Empty)
 		{
 			TM_TextGO.text = Btn_GO;
 			obj_GO.name = RuntimeServices.op_Addition(obj_GO.name, _nn);
@@ -129,8 +124,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		{
 			obj_GO.SetActive(false);
 		}
-		bool flag2 = Btn_NO != string.Empty;
-		if (flag2)
+		if (Btn_NO != string.Empty)
 		{
 			TM_TextNO.text = Btn_NO;
 			obj_NO.name = RuntimeServices.op_Addition(obj_NO.name, _nn);
@@ -139,8 +133,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		{
 			obj_NO.SetActive(false);
 		}
-		bool flag3 = Btn_OK != string.Empty;
-		if (flag3)
+		if (Btn_OK != string.Empty)
 		{
 			TM_TextOK.text = Btn_OK;
 			obj_OK.name = RuntimeServices.op_Addition(obj_OK.name, _nn);
@@ -156,8 +149,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 	{
 		TM_Text.text = ShowTxt;
 		TM_Text_Left.text = string.Empty;
-		bool flag = Btn_GO != string.Empty;
-		if (flag)
+		if (Btn_GO != string.Empty)
 		{
 			TM_TextGO.text = Btn_GO;
 		}
@@ -165,8 +157,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		{
 			obj_GO.SetActive(false);
 		}
-		bool flag2 = Btn_NO != string.Empty;
-		if (flag2)
+		if (Btn_NO != string.Empty)
 		{
 			TM_TextNO.text = Btn_NO;
 		}
@@ -174,8 +165,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		{
 			obj_NO.SetActive(false);
 		}
-		bool flag3 = Btn_OK != string.Empty;
-		if (flag3)
+		if (Btn_OK != string.Empty)
 		{
 			TM_TextOK.text = Btn_OK;
 		}
@@ -199,9 +189,8 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual Camera FindCamera()
 	{
-		bool flag = GetComponent<Camera>() == null;
 		Camera result;
-		if (flag)
+		if (GetComponent<Camera>() == null)
 		{
 			result = Camera.main;
 		}
@@ -214,20 +203,17 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual void ChkButtonDown()
 	{
-		bool flag = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name);
-		if (flag)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name))
 		{
 			obj_OK.GetComponent<Renderer>().material.color = Color.yellow;
 			obj_OK_sw = true;
 		}
-		bool flag2 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name);
-		if (flag2)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name))
 		{
 			obj_NO.GetComponent<Renderer>().material.color = Color.yellow;
 			obj_NO_sw = true;
 		}
-		bool flag3 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name);
-		if (flag3)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name))
 		{
 			obj_GO.GetComponent<Renderer>().material.color = Color.yellow;
 			obj_GO_sw = true;
@@ -236,20 +222,17 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual void ChkButton()
 	{
-		bool flag = obj_OK_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_OK", _name);
-		if (flag)
+		if (obj_OK_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_OK", _name))
 		{
 			obj_OK.GetComponent<Renderer>().material.color = Color.white;
 			obj_OK_sw = false;
 		}
-		bool flag2 = obj_NO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_NO", _name);
-		if (flag2)
+		if (obj_NO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_NO", _name))
 		{
 			obj_NO.GetComponent<Renderer>().material.color = Color.white;
 			obj_NO_sw = false;
 		}
-		bool flag3 = obj_GO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_GO", _name);
-		if (flag3)
+		if (obj_GO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_GO", _name))
 		{
 			obj_GO.GetComponent<Renderer>().material.color = Color.white;
 			obj_GO_sw = false;
@@ -258,8 +241,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual void ChkButtonUp()
 	{
-		bool flag = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name);
-		if (flag)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name))
 		{
 			// Go_Type decides what the OK button does. Any type other than "Nothing" or "CloseApp"
 			// leaves the box open.
@@ -273,13 +255,11 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 				break;
 			}
 		}
-		bool flag2 = hitGameObjectName == RuntimeServices.op_Addition("AllMessageCloseBTN", _name);
-		if (flag2)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessageCloseBTN", _name))
 		{
 			CloseBox();
 		}
-		bool flag3 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name);
-		if (flag3)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name))
 		{
 			switch (Go_Type)
 			{
@@ -289,16 +269,14 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 			}
 			CloseBox();
 		}
-		bool flag4 = hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name);
-		if (flag4)
+		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name))
 		{
 			switch (Go_Type)
 			{
 			case "AdsPoint":
 				// When no rewarded ad is ready, the ad flow is marked finished right away, so the
 				// reward path continues without an ad.
-				bool flag5 = GsMain.MyUnityADS.IsReady();
-				if (flag5)
+				if (GsMain.MyUnityADS.IsReady())
 				{
 					GsMain.MyUnityADS.ShowRewardedAd();
 				}
@@ -327,18 +305,15 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 	{
 		// A close-all request closes this box, but input is still processed for the rest of this
 		// frame.
-		bool needColseTipBox = MaLiData.NeedColseTipBox;
-		if (needColseTipBox)
+		if (MaLiData.NeedColseTipBox)
 		{
 			CloseBox();
 		}
 		Camera camera = FindCamera();
 		RaycastHit raycastHit = default(RaycastHit);
-		bool mouseButton = Input.GetMouseButton(0);
-		if (mouseButton)
+		if (Input.GetMouseButton(0))
 		{
-			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
-			if (flag)
+			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
 				ChkButton();
@@ -346,21 +321,17 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		}
 		// Release is handled before press in this method, so a press and release in the same frame
 		// produce no action.
-		bool mouseButtonUp = Input.GetMouseButtonUp(0);
-		if (mouseButtonUp)
+		if (Input.GetMouseButtonUp(0))
 		{
-			bool flag2 = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
-			if (flag2)
+			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
 				ChkButtonUp();
 			}
 		}
-		bool mouseButtonDown = Input.GetMouseButtonDown(0);
-		if (mouseButtonDown)
+		if (Input.GetMouseButtonDown(0))
 		{
-			bool flag3 = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
-			if (flag3)
+			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
 				ChkButtonDown();

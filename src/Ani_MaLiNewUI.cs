@@ -34,10 +34,9 @@ public class Ani_MaLiNewUI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = transform.position.y != 565f;
 		float y;
 		Vector3 position;
-		if (flag)
+		if (transform.position.y != 565f)
 		{
 			y = (float)(transform.position.y - 5f);
 			position = transform.position;
@@ -49,8 +48,7 @@ public class Ani_MaLiNewUI : MonoBehaviour
 		}
 		else
 		{
-			bool flag2 = DelayTime_Chk(4f);
-			if (flag2)
+			if (DelayTime_Chk(4f))
 			{
 				MaLiData.PrixNews_List_sw = 0;
 				CloseUI();

@@ -18,19 +18,14 @@ public class GsMain : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		Input.multiTouchEnabled = false;
 		Screen.sleepTimeout = -1;
 		Screen.SetResolution(960, 640, true);
 		// Language comes from the stored "GameLanguage" key: "0" selects mode 0 and any other
 		// stored value selects mode 1.
-		bool flag2 = PlayerPrefs.HasKey("GameLanguage") == flag;
-		if (flag2)
+		if (PlayerPrefs.HasKey("GameLanguage"))
 		{
-			string @string = PlayerPrefs.GetString("GameLanguage");
-			string text = "0";
-			bool flag3 = @string == text;
-			if (flag3)
+			if (PlayerPrefs.GetString("GameLanguage") == "0")
 			{
 				MaLiData.LanguageMode = 0;
 			}
@@ -57,33 +52,27 @@ public class GsMain : MonoBehaviour
 		RaycastHit raycastHit = default(RaycastHit);
 		// Any hit while held, pressed or released overwrites the shared static name, and the name
 		// is never cleared, so readers see the last object touched.
-		bool mouseButton = Input.GetMouseButton(0);
-		if (mouseButton)
+		if (Input.GetMouseButton(0))
 		{
 			camera = FindCamera();
-			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
-			if (flag)
+			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
 			}
 		}
-		bool mouseButtonDown = Input.GetMouseButtonDown(0);
-		if (mouseButtonDown)
+		if (Input.GetMouseButtonDown(0))
 		{
 			camera = FindCamera();
-			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
-			if (flag)
+			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
 				Debug.Log(RuntimeServices.op_Addition("GsMain.hitGameObjectName:", hitGameObjectName));
 			}
 		}
-		bool mouseButtonUp = Input.GetMouseButtonUp(0);
-		if (mouseButtonUp)
+		if (Input.GetMouseButtonUp(0))
 		{
 			camera = FindCamera();
-			bool flag = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f);
-			if (flag)
+			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
 			}
@@ -94,9 +83,8 @@ public class GsMain : MonoBehaviour
 	{
 		// A camera on this object wins; otherwise Camera.main is used, which is null when no
 		// camera is tagged MainCamera, and the raycast calls would then throw.
-		bool flag = GetComponent<Camera>() == null;
 		Camera result;
-		if (flag)
+		if (GetComponent<Camera>() == null)
 		{
 			result = Camera.main;
 		}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -16,7 +15,7 @@ public class Ani_BarWinScore : MonoBehaviour
 	{
 		// Shows the win amount with a leading plus sign, for example a Win_Score of 50 shows as
 		// "+50".
-		TM_BarWinScore.text = RuntimeServices.op_Addition("+", MaLiData.Win_Score);
+		TM_BarWinScore.text = "+" + MaLiData.Win_Score;
 	}
 
 	public virtual void Update()

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -95,7 +94,7 @@ public class Ani_HoldMaLiUI : MonoBehaviour
 		}
 		// The machine number is zero-padded to four digits in the note, for example 7 becomes
 		// "0007".
-		HoldNoteStr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("保留第", MaLiData.MyMaLiMa.CM_No.ToString("D4")), "台,費用:"), HoldTimeMoney), "點");
+		HoldNoteStr = "保留第" + MaLiData.MyMaLiMa.CM_No.ToString("D4") + "台,費用:" + HoldTimeMoney + "點";
 		TM_Note.text = HoldNoteStr;
 		TM_Time.text = HoldTimeStr;
 	}

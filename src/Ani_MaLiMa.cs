@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -26,7 +25,7 @@ public class Ani_MaLiMa : MonoBehaviour
 	/// </summary>
 	public virtual void SetMaData(int num)
 	{
-		if (num <= UnityScript.Lang.Extensions.get_length(MaLiData.MaLiMa))
+		if (num <= MaLiData.MaLiMa.Length)
 		{
 			Ma = MaLiData.MaLiMa[num - 1];
 			MaNum = Ma.CM_No;

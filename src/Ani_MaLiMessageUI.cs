@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -114,11 +113,11 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		// The suffix is appended to each button's object name so that stacked boxes react only to
 		// their own buttons. The checks compare against the base names plus _name, which requires
 		// the prefab buttons to carry exactly those base names.
-		obj_Close.name = RuntimeServices.op_Addition(obj_Close.name, _nn);
+		obj_Close.name += _nn;
 		if (Btn_GO != string.Empty)
 		{
 			TM_TextGO.text = Btn_GO;
-			obj_GO.name = RuntimeServices.op_Addition(obj_GO.name, _nn);
+			obj_GO.name += _nn;
 		}
 		else
 		{
@@ -127,7 +126,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		if (Btn_NO != string.Empty)
 		{
 			TM_TextNO.text = Btn_NO;
-			obj_NO.name = RuntimeServices.op_Addition(obj_NO.name, _nn);
+			obj_NO.name += _nn;
 		}
 		else
 		{
@@ -136,7 +135,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 		if (Btn_OK != string.Empty)
 		{
 			TM_TextOK.text = Btn_OK;
-			obj_OK.name = RuntimeServices.op_Addition(obj_OK.name, _nn);
+			obj_OK.name += _nn;
 		}
 		else
 		{
@@ -203,17 +202,17 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual void ChkButtonDown()
 	{
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name))
+		if (hitGameObjectName == "AllMessage_OK" + _name)
 		{
 			obj_OK.GetComponent<Renderer>().material.color = Color.yellow;
 			obj_OK_sw = true;
 		}
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name))
+		if (hitGameObjectName == "AllMessage_NO" + _name)
 		{
 			obj_NO.GetComponent<Renderer>().material.color = Color.yellow;
 			obj_NO_sw = true;
 		}
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name))
+		if (hitGameObjectName == "AllMessage_GO" + _name)
 		{
 			obj_GO.GetComponent<Renderer>().material.color = Color.yellow;
 			obj_GO_sw = true;
@@ -222,17 +221,17 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual void ChkButton()
 	{
-		if (obj_OK_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_OK", _name))
+		if (obj_OK_sw && hitGameObjectName != "AllMessage_OK" + _name)
 		{
 			obj_OK.GetComponent<Renderer>().material.color = Color.white;
 			obj_OK_sw = false;
 		}
-		if (obj_NO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_NO", _name))
+		if (obj_NO_sw && hitGameObjectName != "AllMessage_NO" + _name)
 		{
 			obj_NO.GetComponent<Renderer>().material.color = Color.white;
 			obj_NO_sw = false;
 		}
-		if (obj_GO_sw && hitGameObjectName != RuntimeServices.op_Addition("AllMessage_GO", _name))
+		if (obj_GO_sw && hitGameObjectName != "AllMessage_GO" + _name)
 		{
 			obj_GO.GetComponent<Renderer>().material.color = Color.white;
 			obj_GO_sw = false;
@@ -241,7 +240,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 
 	public virtual void ChkButtonUp()
 	{
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_OK", _name))
+		if (hitGameObjectName == "AllMessage_OK" + _name)
 		{
 			// Go_Type decides what the OK button does. Any type other than "Nothing" or "CloseApp"
 			// leaves the box open.
@@ -255,11 +254,11 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 				break;
 			}
 		}
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessageCloseBTN", _name))
+		if (hitGameObjectName == "AllMessageCloseBTN" + _name)
 		{
 			CloseBox();
 		}
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_NO", _name))
+		if (hitGameObjectName == "AllMessage_NO" + _name)
 		{
 			switch (Go_Type)
 			{
@@ -269,7 +268,7 @@ public class Ani_MaLiMessageUI : MonoBehaviour
 			}
 			CloseBox();
 		}
-		if (hitGameObjectName == RuntimeServices.op_Addition("AllMessage_GO", _name))
+		if (hitGameObjectName == "AllMessage_GO" + _name)
 		{
 			switch (Go_Type)
 			{

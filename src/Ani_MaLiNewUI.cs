@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -24,12 +23,7 @@ public class Ani_MaLiNewUI : MonoBehaviour
 		// PrixNews_List_sw stays 1 while a news item is showing and returns to 0 when it closes.
 		// The item is taken from the list as the banner opens.
 		MaLiData.PrixNews_List_sw = 1;
-		object note = MaLiData.PrixNews_List.pop();
-		if (!(note is string))
-		{
-			note = RuntimeServices.Coerce(note, typeof(string));
-		}
-		TM_Note1.text = (string)note;
+		TM_Note1.text = Convert.ToString(MaLiData.PrixNews_List.pop());
 	}
 
 	public virtual void Update()

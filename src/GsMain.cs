@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -66,7 +65,7 @@ public class GsMain : MonoBehaviour
 			if (Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out raycastHit, 1000f))
 			{
 				hitGameObjectName = raycastHit.collider.gameObject.name;
-				Debug.Log(RuntimeServices.op_Addition("GsMain.hitGameObjectName:", hitGameObjectName));
+				Debug.Log("GsMain.hitGameObjectName:" + hitGameObjectName);
 			}
 		}
 		if (Input.GetMouseButtonUp(0))

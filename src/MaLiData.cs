@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 using UnityScript.Lang;
@@ -464,7 +463,7 @@ public class MaLiData : MonoBehaviour
 		MaLiData.Proc_Compare(win_Score);
 		MaLiData.MyCompare_sw = 1;
 	}
-	public static int get_LightNum(int type_a, object type_b)
+	public static int get_LightNum(int type_a, int type_b)
 	{
 		// Starts at a random lamp and scans all 24 in a circle for a match, so the first matching
 		// lamp reached from the start is chosen. If none matches, lamp 2 is returned.
@@ -472,8 +471,7 @@ public class MaLiData : MonoBehaviour
 		int result;
 		for (int j = 0; j < 24; j++)
 		{
-			// type_b is an object, so a boxed compare via RuntimeServices is used instead of ==.
-			if (MaLiData.F_Type_A[i] == type_a && RuntimeServices.EqualityOperator(MaLiData.F_Type_B[i], type_b))
+			if (MaLiData.F_Type_A[i] == type_a && MaLiData.F_Type_B[i] == type_b)
 			{
 				result = i;
 				return result;

@@ -1,4 +1,4 @@
-// Stand-in for the UnityScript runtime's Array and its length extension.
+// Stand-in for the UnityScript runtime's Array.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -18,14 +18,6 @@ namespace UnityScript.Lang
 			object last = this[Count - 1];
 			RemoveAt(Count - 1);
 			return last;
-		}
-	}
-
-	public static class Extensions
-	{
-		public static int get_length(System.Array array)
-		{
-			return array.Length;
 		}
 	}
 }

@@ -22,10 +22,9 @@ public class Ani_BarWinScore : MonoBehaviour
 	{
 		// The label rises one unit per frame and is destroyed after 71 frames, so its travel and
 		// lifetime depend on frame rate rather than time.
-		float y = (float)(transform.position.y + 1f);
 		Vector3 position = transform.position;
-		float num = position.y = y;
-		Vector3 vector2 = transform.position = position;
+		position.y += 1f;
+		transform.position = position;
 		TM_Y++;
 		if (TM_Y > 70)
 		{

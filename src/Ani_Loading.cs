@@ -73,7 +73,7 @@ public class Ani_Loading : MonoBehaviour
 	{
 		// True only once strictly more than _time seconds have passed since the last
 		// DelayTime_Zero.
-		return Time.time <= NowTimer + _time ? false : true;
+		return Time.time > NowTimer + _time;
 	}
 
 	public virtual void DelayTime_Zero()

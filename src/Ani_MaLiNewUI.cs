@@ -16,10 +16,9 @@ public class Ani_MaLiNewUI : MonoBehaviour
 	{
 		// The banner starts at y 720 and moves down 5 units per frame. It stops only if y lands
 		// exactly on 565 (720 - 31 × 5), so a different start or step would never stop.
-		int num = 720;
 		Vector3 position = transform.position;
-		float num2 = position.y = (float)num;
-		Vector3 vector2 = transform.position = position;
+		position.y = 720f;
+		transform.position = position;
 		// PrixNews_List_sw stays 1 while a news item is showing and returns to 0 when it closes.
 		// The item is taken from the list as the banner opens.
 		MaLiData.PrixNews_List_sw = 1;
@@ -28,14 +27,11 @@ public class Ani_MaLiNewUI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float y;
-		Vector3 position;
 		if (transform.position.y != 565f)
 		{
-			y = (float)(transform.position.y - 5f);
-			position = transform.position;
-			float num = position.y = y;
-			Vector3 vector2 = transform.position = position;
+			Vector3 position = transform.position;
+			position.y -= 5f;
+			transform.position = position;
 			// The hold timer restarts on every moving frame, so the 4 s hold counts from the
 			// moment the banner arrives.
 			DelayTime_Zero();
@@ -52,7 +48,7 @@ public class Ani_MaLiNewUI : MonoBehaviour
 
 	public virtual bool DelayTime_Chk(float _time)
 	{
-		return Time.time <= NowTimer + _time ? false : true;
+		return Time.time > NowTimer + _time;
 	}
 
 	public virtual void DelayTime_Zero()

@@ -24,8 +24,8 @@ public class Ani_MaLiWinJpUI : UnityEngine.MonoBehaviour
         MaLiData.WinJp_UI = null;
         // The renderer's material instance is destroyed before the object, so it is not left
         // behind.
-        UnityEngine.Object.Destroy((UnityEngine.Object)this.GetComponent<UnityEngine.Renderer>().material);
-        UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+        UnityEngine.Object.Destroy(this.GetComponent<UnityEngine.Renderer>().material);
+        UnityEngine.Object.Destroy(this.gameObject);
         GsMain.UnloadResourcesSW = 1;
     }
 

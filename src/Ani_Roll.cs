@@ -84,8 +84,7 @@ public class Ani_Roll : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		string a = this.MyRoll_Setp;
-		if (a == "WaitRoll")
+		if (this.MyRoll_Setp == "WaitRoll")
 		{
 			if (Ani_Roll.NeedRollTimes > 0)
 			{
@@ -96,7 +95,7 @@ public class Ani_Roll : MonoBehaviour
 				this.MyRoll_Setp = "Rolling";
 			}
 		}
-		else if (a == "Rolling")
+		else if (this.MyRoll_Setp == "Rolling")
 		{
 			// The roll sound restarts each time AudioCount passes 25, about every quarter second.
 			if (this.AudioCount < 25f)
@@ -111,7 +110,7 @@ public class Ani_Roll : MonoBehaviour
 			}
 			this.ProcRoll();
 		}
-		else if (a == "RollCheck")
+		else if (this.MyRoll_Setp == "RollCheck")
 		{
 			if (this.DelayTime_Chk(0.5f))
 			{
@@ -121,10 +120,9 @@ public class Ani_Roll : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(Resources.Load("MaLi/Prefabs/Bar_WinScore"));
 				}
-				int win_Type = MaLiData.Win_Type;
 				// Win types 6 to 8 are the jackpot combinations and show the jackpot UI. Types 1
 				// to 5 show only the bar line.
-				switch (win_Type)
+				switch (MaLiData.Win_Type)
 				{
 				case 0:
 					this.MyRoll_Setp = "WaitRoll";
@@ -160,7 +158,7 @@ public class Ani_Roll : MonoBehaviour
 				}
 			}
 		}
-		else if (a == "ShowRollWin_Line")
+		else if (this.MyRoll_Setp == "ShowRollWin_Line")
 		{
 			// The "ShowRollWin_Line" state is held for 1.5 s after RollCheck reset the timer.
 			if (this.DelayTime_Chk(1.5f))
@@ -187,8 +185,7 @@ public class Ani_Roll : MonoBehaviour
 	{
 		for (int num = 0; num < 3; num++)
 		{
-			int num2 = this.RollStep[num];
-			switch (num2)
+			switch (this.RollStep[num])
 			{
 			case 1:
 			{

@@ -301,13 +301,7 @@ public class MaLiData : MonoBehaviour
 					{
 						MaLiData.Win_Score += (int)((long)MaLiData.GameJP * bet / MaLiData.MaLiSData.CO_BetMax);
 					}
-					UnityEngine.Debug.Log(string.Concat(new object[]
-					{
-						"Roll_WinScore:",
-						MaLiData.Win_Score,
-						" bet:",
-						bet
-					}));
+					UnityEngine.Debug.Log("Roll_WinScore:" + MaLiData.Win_Score + " bet:" + bet);
 					MaLiData.NoWinBar_Time = 0;
 					break;
 				}
@@ -441,13 +435,7 @@ public class MaLiData : MonoBehaviour
 				MaLiData.R_Compare = 1;
 			}
 		}
-		UnityEngine.Debug.Log(string.Concat(new object[]
-		{
-			"MyCompare=",
-			MaLiData.MyCompare,
-			",R_Compare=",
-			MaLiData.R_Compare
-		}));
+		UnityEngine.Debug.Log("MyCompare=" + MaLiData.MyCompare + ",R_Compare=" + MaLiData.R_Compare);
 		MaLiData.Run_Compare2 = 4 + MaLiData.R_Compare - 1;
 		MaLiData.Run_Compare1 = 12;
 		if (win_Score > 0)
@@ -468,13 +456,11 @@ public class MaLiData : MonoBehaviour
 		// Starts at a random lamp and scans all 24 in a circle for a match, so the first matching
 		// lamp reached from the start is chosen. If none matches, lamp 2 is returned.
 		int i = UnityEngine.Random.Range(0, 24);
-		int result;
 		for (int j = 0; j < 24; j++)
 		{
 			if (MaLiData.F_Type_A[i] == type_a && MaLiData.F_Type_B[i] == type_b)
 			{
-				result = i;
-				return result;
+				return i;
 			}
 			i++;
 			if (i == 24)
@@ -482,8 +468,7 @@ public class MaLiData : MonoBehaviour
 				i = 0;
 			}
 		}
-		result = 2;
-		return result;
+		return 2;
 	}
 	public static int Get_OpenData()
 	{
@@ -535,13 +520,7 @@ public class MaLiData : MonoBehaviour
 					PlayerPrefs.Save();
 					int num4 = UnityEngine.Random.Range(0, 100);
 					MaLiData.r_time++;
-					UnityEngine.Debug.Log(string.Concat(new object[]
-					{
-						"BAR Rate_",
-						MaLiData.r_time,
-						":",
-						num4
-					}));
+					UnityEngine.Debug.Log("BAR Rate_" + MaLiData.r_time + ":" + num4);
 					if (num4 < 15)
 					{
 						// Range(1, 23) returns lamps 1 to 22, so lamps 0 and 23 are never picked
@@ -680,8 +659,7 @@ public class MaLiData : MonoBehaviour
 			}
 			int num3 = MaLiData.F_Type_A[num2];
 			int num4 = MaLiData.F_Type_B[num2];
-			int num6 = num3;
-			switch (num6)
+			switch (num3)
 			{
 			case 1:
 			{

@@ -97,35 +97,6 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
         int y;
         int t;
         UnityEngine.Color c;
-        float d;
-        UnityEngine.Color u;
-        float e;
-        UnityEngine.Color v;
-        float f;
-        float g;
-        UnityEngine.Color x;
-        float h;
-        UnityEngine.Color z;
-        float i;
-        UnityEngine.Color aa;
-        float j;
-        UnityEngine.Color ab;
-        float k;
-        UnityEngine.Color ac;
-        float l;
-        UnityEngine.Color ad;
-        float o;
-        UnityEngine.Color af;
-        int q;
-        UnityEngine.Color ah;
-        float r;
-        UnityEngine.Color ai;
-        float s;
-        UnityEngine.Color ak;
-        float m;
-        UnityEngine.Color ae;
-        float n;
-        UnityEngine.Color ag;
         switch (this.OpenFlow_PB) {
         case "PB_Init":
             this.Open_ini();
@@ -148,21 +119,15 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             this.Light24_sw[this.Start_a] = 1f;
             this.Light24_sw[this.Start_b] = 1f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            d = 1f;
             c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color;
-            c.a = d;
-            color = c;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[0];
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[0];
             this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().enabled = true;
-            e = 1f;
-            u = this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color2;
-            u.a = e;
-            color2 = u;
-            this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().material.color = color2;
-            this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[1];
+            c = this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_b].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[1];
             this.DelayTime_Zero();
         }
         this.CheckLightTimer(5);
@@ -177,13 +142,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             }
             this.Light24_sw[this.Start_a] = 1f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            f = 1f;
-            v = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color3;
-            v.a = f;
-            color3 = v;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color3;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.Run1 -= 10;
             this.Sound_Eft.clip = this.RunLight;
@@ -210,13 +172,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             }
             this.Light24_sw[this.Start_a] = 0.3f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            g = 1f;
-            x = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color4;
-            x.a = g;
-            color4 = x;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color4;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.Run1--;
             this.Sound_Eft.clip = this.RunLight;
@@ -265,13 +224,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             }
             this.Light24_sw[this.Start_a] = 0.3f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            h = 1f;
-            z = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color5;
-            z.a = h;
-            color5 = z;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color5;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.Run1--;
             this.Sound_Eft.clip = this.RunLight;
@@ -284,13 +240,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             this.Run1 = (3 + UnityEngine.Random.Range(0, 4));
             this.Light24_sw[this.Start_a] = 1f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            i = 1f;
-            aa = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color6;
-            aa.a = i;
-            color6 = aa;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color6;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.SetFlow_PB("PB_RunLight_3");
         }
@@ -309,24 +262,18 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             }
             this.Light24_sw[this.Start_a] = 0;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            j = 1f;
-            ab = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color7;
-            ab.a = j;
-            color7 = ab;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color7;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.Run2--;
             if (this.Run2 == 0) {
                 this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-                k = 1f;
-                ac = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-                UnityEngine.Color color8;
-                ac.a = k;
-                color8 = ac;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color8;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+                c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+                c.a = 1f;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
                 this.DelayTime_Zero();
                 this.Sound_Eft.clip = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Mali/Audio/Put08", typeof(UnityEngine.AudioClip));
                 this.Sound_Eft.Play();
@@ -349,24 +296,18 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             }
             this.Light24_sw[this.Start_a] = 1f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            l = 1f;
-            ad = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color9;
-            ad.a = l;
-            color9 = ad;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color9;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.Run2--;
             if (this.Run2 == 0) {
                 this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-                m = 1f;
-                ae = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-                UnityEngine.Color color10;
-                ae.a = m;
-                color10 = ae;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color10;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+                c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+                c.a = 1f;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
                 this.DelayTime_Zero();
                 this.Sound_Eft.clip = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Mali/Audio/Put08", typeof(UnityEngine.AudioClip));
                 this.Sound_Eft.Play();
@@ -391,13 +332,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             }
             this.Light24_sw[this.Start_a] = 1f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            n = 1f;
-            ag = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color11;
-            ag.a = n;
-            color11 = ag;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color11;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.Run1--;
             this.Sound_Eft.clip = this.RunLight;
@@ -407,13 +345,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
         if (this.Run1 == 0) {
             this.Light24_sw[this.Start_a] = 1f;
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            o = 1f;
-            af = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-            UnityEngine.Color color12;
-            af.a = o;
-            color12 = af;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color12;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.DelayTime_Zero();
             this.SetFlow_PB("PB_Train_3");
         }
@@ -437,36 +372,24 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
                     // Exact float comparison works only because alpha is only ever set to exactly
                     // 0 or 1 here.
                     if (this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color.a == 1f) {
-                        q = 0;
-                        ah = this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color;
-                        UnityEngine.Color color13;
-                        ah.a = q;
-                        color13 = ah;
-                        this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color = color13;
+                        c = this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color;
+                        c.a = 0f;
+                        this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color = c;
                     } else {
-                        r = 1f;
-                        ai = this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color;
-                        UnityEngine.Color color14;
-                        ai.a = r;
-                        color14 = ai;
-                        this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color = color14;
+                        c = this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color;
+                        c.a = 1f;
+                        this.Roll_Light[t].GetComponent<UnityEngine.Renderer>().material.color = c;
                     }
                 }
             } else if (this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color.a == 1f) {
-                s = 0;
-                ak = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-                        UnityEngine.Color color15;
-                        ak.a = s;
-                        color15 = ak;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color15;
+                c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+                c.a = 0f;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
             } else {
-                m = 1f;
-                ae = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-                        UnityEngine.Color color16;
-                        ae.a = m;
-                        color16 = ae;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color16;
-                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+                c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+                c.a = 1f;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+                this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             }
             break;
         case "PB_GoEnd":
@@ -474,13 +397,10 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             this.CloseAll(false);
             // Leaves only the landed lamp lit after the effects stop.
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            n = 1f;
-            ag = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-                        UnityEngine.Color color17;
-                        ag.a = n;
-                        color17 = ag;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color17;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = (UnityEngine.Texture)this.Light_Tx[this.Light_mode];
+            c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.mainTexture = this.Light_Tx[this.Light_mode];
             this.OpenFlow_PB = "PB_End";
             break;
         }
@@ -509,12 +429,9 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             this.Sound_Music.Stop();
             this.CloseAll(false);
             this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().enabled = true;
-            float d = 1f;
             UnityEngine.Color c = this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color;
-                        UnityEngine.Color color;
-                        c.a = d;
-                        color = c;
-            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = color;
+            c.a = 1f;
+            this.Roll_Light[this.Start_a].GetComponent<UnityEngine.Renderer>().material.color = c;
             this.OpenFlow_PB = "PB_End";
             return true;
         }
@@ -580,20 +497,14 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
             // Alpha drops in steps, not smoothly: 0.8 below 0.5 and 0.6 below 0.3. A value of
             // exactly 0.3 gets neither.
             if (this.Light24_sw[i] < 0.5f && this.Light24_sw[i] > 0.3f) {
-                float d = 0.8f;
                 UnityEngine.Color c = this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color;
-                UnityEngine.Color color;
-                c.a = d;
-                color = c;
-                this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color = color;
+                c.a = 0.8f;
+                this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color = c;
             }
             if (this.Light24_sw[i] < 0.3f) {
-                float e = 0.6f;
-                UnityEngine.Color u = this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color;
-                UnityEngine.Color color2;
-                u.a = e;
-                color2 = u;
-                this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color = color2;
+                UnityEngine.Color c = this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color;
+                c.a = 0.6f;
+                this.Roll_Light[i].GetComponent<UnityEngine.Renderer>().material.color = c;
             }
         }
     }

@@ -7,10 +7,6 @@ public class Ani_BarWinScore : MonoBehaviour
 {
 	public TextMesh TM_BarWinScore;
 	public int TM_Y;
-	public Ani_BarWinScore()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Shows the win amount with a leading plus sign, for example a Win_Score of 50 shows as

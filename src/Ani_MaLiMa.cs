@@ -10,10 +10,6 @@ public class Ani_MaLiMa : MonoBehaviour
 	public Texture2D[] MaTexture;
 	public int MaNum;
 	public int MaType;
-	public Ani_MaLiMa()
-	{
-	}
-
 	public virtual void Start()
 	{
 		gameObject.GetComponent<Renderer>().material.mainTexture = MaTexture[0];

@@ -8,10 +8,6 @@ public class Ani_MaLiNewUI : MonoBehaviour
 	public TextMesh TM_Note1;
 	[NonSerialized]
 	private float NowTimer;
-	public Ani_MaLiNewUI()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// The banner starts at y 720 and moves down 5 units per frame. It stops only if y lands

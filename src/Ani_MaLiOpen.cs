@@ -561,17 +561,4 @@ public class Ani_MaLiOpen : UnityEngine.MonoBehaviour
     public virtual void Main()
     {
     }
-
-    /// <summary>
-    /// Repeats the field initializers.
-    /// </summary>
-    public Ani_MaLiOpen()
-    {
-        this.Roll_Light = new UnityEngine.GameObject[24];
-        this.Bet_Light = new UnityEngine.GameObject[6];
-        this.Light24_sw = new float[24];
-        this.OpenFlow_PB = string.Empty;
-        this.Start_b = 12;
-        this.Start_d = 2;
-    }
 }

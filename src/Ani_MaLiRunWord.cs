@@ -28,12 +28,4 @@ public class Ani_MaLiRunWord : UnityEngine.MonoBehaviour
     public virtual void Main()
     {
     }
-
-    public Ani_MaLiRunWord()
-    {
-        this.RunWord_text = new string[20];
-        this.RunWord_color = new UnityEngine.Color[20];
-        this.RunWord_type = new string[20];
-        this.RunWord_text1 = string.Empty;
-    }
 }

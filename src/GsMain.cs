@@ -11,10 +11,6 @@ public class GsMain : MonoBehaviour
 	public static string hitGameObjectName;
 	[NonSerialized]
 	public static int UnloadResourcesSW;
-	public GsMain()
-	{
-	}
-
 	public virtual void Start()
 	{
 		Input.multiTouchEnabled = false;

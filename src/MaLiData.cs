@@ -399,7 +399,7 @@ public class MaLiData : MonoBehaviour
 	}
 	public static void GetSoloCompare(int bigSmall)
 	{
-		int[] array = new int[]
+		int[] winChance = new int[]
 		{
 			55,
 			40,
@@ -417,7 +417,7 @@ public class MaLiData : MonoBehaviour
 		int win_Score = MaLiData.AllWinScore;
 		// The win chance comes from the table indexed by Compare_Lv, for example 55% at level 0.
 		// Compare_Lv must stay within 0..10.
-		if (array[MaLiData.Compare_Lv] > UnityEngine.Random.Range(0, 100))
+		if (winChance[MaLiData.Compare_Lv] > UnityEngine.Random.Range(0, 100))
 		{
 			MaLiData.R_Compare = bigSmall;
 		}
